@@ -1,0 +1,8 @@
+namespace PhotoAlbum
+{
+    public enum ProgressBarDisplayText
+    {
+        Percentage,
+        CustomText
+    }
+}
