@@ -9,7 +9,7 @@ namespace PhotoAlbum
 
         public static string ServiceUrl()
         {
-            return "http://softapi.albumservice.example/";
+            return Environment.GetEnvironmentVariable("ALBUM_SERVICE_URL") ?? "http://softapi.albumservice.example/";
         }
         //to encrypt data
         public static string Encryptdata(string password)
