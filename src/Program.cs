@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
 
 namespace PhotoAlbum
@@ -12,6 +13,7 @@ namespace PhotoAlbum
         internal static void Main()
         {
             Application.EnableVisualStyles();
+            Directory.CreateDirectory(MyFunctions.GetAppPath());
             MyGlobals.SplashForm = new frmSplashScreen();
             Application.Run(MyGlobals.SplashForm);
         }

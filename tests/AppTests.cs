@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -34,6 +35,7 @@ namespace PhotoAlbum.Tests
         [Fact]
         public void StartClimbsTo100AndAsksBeforeExit()
         {
+            if (Directory.Exists(MyFunctions.GetAppPath())) Directory.Delete(MyFunctions.GetAppPath(), true);
             int closes = 0;
             bool keptOnNo = false;
             using (Answer(MyGlobals.AppName, "No", "Yes"))
@@ -52,6 +54,7 @@ namespace PhotoAlbum.Tests
             }
             Assert.True(keptOnNo);
             Assert.Equal(2, closes);
+            Assert.True(Directory.Exists(MyFunctions.GetAppPath()));
         }
 
         [Fact]

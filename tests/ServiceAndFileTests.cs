@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using PhotoAlbum.Properties;
@@ -46,6 +47,31 @@ namespace PhotoAlbum.Tests
             Assert.False(Login("anna", "wrong", true));
             Assert.False(Login("anna", "secret", false));
             Assert.Equal(-1, Settings.Default.totalAlbum);
+        }
+
+        [Fact]
+        public void LogsAppendTheirEntriesInTheAppFolder()
+        {
+            Directory.CreateDirectory(MyFunctions.GetAppPath());
+            string stamp = Guid.NewGuid().ToString();
+            MyFunctions.WriteLogFile("frmAlbum", "btnSave_Click", stamp);
+            MyFunctions.WriteProcess("Holiday", stamp);
+            string log = File.ReadAllText(MyFunctions.GetAppPath() + "\\ePhotolog.txt");
+            string upload = File.ReadAllText(MyFunctions.GetAppPath() + "\\uploadlog.txt");
+            Assert.Contains("Class Name : frmAlbum" + Environment.NewLine + "Method Name : btnSave_Click", log);
+            Assert.Contains("Log Message : " + stamp, log);
+            Assert.Contains("Album Name : Holiday", upload);
+            Assert.Contains("Process : " + stamp, upload);
+        }
+
+        [Fact]
+        public void HelpFileHoldsTheEmbeddedBytes()
+        {
+            using (AppTests.Answer("Help file error", "OK"))
+            {
+                MyFunctions.ShowHelpFile();
+            }
+            Assert.Equal(Resources.ePhotoHelp, File.ReadAllBytes(Path.GetTempPath() + "ePhotoAlbum\\ePhotoHelp.pdf"));
         }
     }
 }
