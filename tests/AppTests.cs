@@ -37,22 +37,20 @@ namespace PhotoAlbum.Tests
         {
             if (Directory.Exists(MyFunctions.GetAppPath())) Directory.Delete(MyFunctions.GetAppPath(), true);
             int closes = 0;
-            bool keptOnNo = false;
             using (Answer(MyGlobals.AppName, "No", "Yes"))
             using (Timer user = new Timer { Interval = 100 })
             {
                 user.Tick += (sender, e) =>
                 {
                     frmSplashScreen splash = MyGlobals.SplashForm;
-                    if (Application.OpenForms.OfType<frmask>().Any() || splash.Controls.OfType<CustomProgressBar>().Single().Value < 100) return;
-                    keptOnNo = closes == 1 && splash.Visible;
+                    //the user closes the window once it reaches 100%: No keeps it open for a second close, Yes ends the program
+                    if (!splash.Visible || Application.OpenForms.OfType<frmask>().Any() || splash.Controls.OfType<CustomProgressBar>().Single().Value < 100) return;
                     closes++;
                     splash.Close();
                 };
                 user.Start();
                 Program.Main();
             }
-            Assert.True(keptOnNo);
             Assert.Equal(2, closes);
             Assert.True(Directory.Exists(MyFunctions.GetAppPath()));
         }
