@@ -55,19 +55,19 @@ namespace PhotoAlbum
                     byte[] data = client.DownloadData(checkurl);
                     Stream objstream = null;
                     objstream = new MemoryStream(data);
-                    DataContractJsonSerializer obj = new DataContractJsonSerializer(typeof(tblRegistration));
-                    tblRegistration obj1 = obj.ReadObject(objstream) as tblRegistration;
+                    DataContractJsonSerializer serializer = new DataContractJsonSerializer(typeof(tblRegistration));
+                    tblRegistration registration = serializer.ReadObject(objstream) as tblRegistration;
 
-                    if ((obj1 != null) && (Convert.ToInt32(obj1.Id) != 0) && (Convert.ToString(obj1.Name) != "false"))
+                    if ((registration != null) && (Convert.ToInt32(registration.Id) != 0) && (Convert.ToString(registration.Name) != "false"))
                     {
                         /// Update all the user setting to be used in auto sent out function
-                        Settings.Default.totalAlbum = Convert.ToInt32(obj1.TotalAlbum_Mob);
-                        Settings.Default.createdAlbum = Convert.ToInt32(obj1.AlbumCreated_Mob);
-                        Settings.Default.remainingAlbum = Convert.ToInt32(obj1.AlbumRemaining_Mob);
+                        Settings.Default.totalAlbum = Convert.ToInt32(registration.TotalAlbum_Mob);
+                        Settings.Default.createdAlbum = Convert.ToInt32(registration.AlbumCreated_Mob);
+                        Settings.Default.remainingAlbum = Convert.ToInt32(registration.AlbumRemaining_Mob);
 
-                        Settings.Default.TotalAlbum_Web = Convert.ToString(obj1.TotalAlbum_Web);
-                        Settings.Default.AlbumCreated_Web = Convert.ToString(obj1.AlbumCreated_Web);
-                        Settings.Default.AlbumRemaining_Web = Convert.ToString(obj1.AlbumRemaining_Web);
+                        Settings.Default.TotalAlbum_Web = Convert.ToString(registration.TotalAlbum_Web);
+                        Settings.Default.AlbumCreated_Web = Convert.ToString(registration.AlbumCreated_Web);
+                        Settings.Default.AlbumRemaining_Web = Convert.ToString(registration.AlbumRemaining_Web);
 
                         Settings.Default.Save();
                         isSentOut = true;
