@@ -14,24 +14,19 @@ namespace PhotoAlbum
         //to encrypt data
         public static string Encryptdata(string password)
         {
-            string strmsg = string.Empty;
-            byte[] encode = new byte[password.Length];
-            encode = System.Text.Encoding.UTF8.GetBytes(password);
-            strmsg = Convert.ToBase64String(encode);
-            return strmsg;
+            byte[] encode = System.Text.Encoding.UTF8.GetBytes(password);
+            return Convert.ToBase64String(encode);
         }
         //to decrypt Data
         public static string Decryptdata(string encryptpwd)
         {
-            string decryptpwd = string.Empty;
             System.Text.UTF8Encoding encodepwd = new System.Text.UTF8Encoding();
             System.Text.Decoder Decode = encodepwd.GetDecoder();
             byte[] todecode_byte = Convert.FromBase64String(encryptpwd);
             int charCount = Decode.GetCharCount(todecode_byte, 0, todecode_byte.Length);
             char[] decoded_char = new char[charCount];
             Decode.GetChars(todecode_byte, 0, todecode_byte.Length, decoded_char, 0);
-            decryptpwd = new String(decoded_char);
-            return decryptpwd;
+            return new String(decoded_char);
         }
         #endregion
     }

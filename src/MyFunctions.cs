@@ -28,8 +28,7 @@ namespace PhotoAlbum
 
         public static string GetAppPath()
         {
-            string appPath = Application.CommonAppDataPath + "\\ePhotoAlbumCreator";
-            return appPath;
+            return Application.CommonAppDataPath + "\\ePhotoAlbumCreator";
         }
 
         public static DialogResult ShowMessage(string message) { return ShowMessage(message, MessageBoxButtons.OK); }
@@ -51,19 +50,18 @@ namespace PhotoAlbum
                 {
                     Application.DoEvents();
                     client.BaseAddress = AccessFile.ServiceUrl();
-                    string checkurl = "ePhotoAlbum.svc/Loginuser/" + Convert.ToString(MyGlobals.tempuser) + "/" + Convert.ToString(MyGlobals.temppass);
+                    string checkurl = "ePhotoAlbum.svc/Loginuser/" + MyGlobals.tempuser + "/" + MyGlobals.temppass;
                     byte[] data = client.DownloadData(checkurl);
-                    Stream objstream = null;
-                    objstream = new MemoryStream(data);
+                    Stream objstream = new MemoryStream(data);
                     DataContractJsonSerializer serializer = new DataContractJsonSerializer(typeof(tblRegistration));
                     tblRegistration registration = serializer.ReadObject(objstream) as tblRegistration;
 
-                    if ((registration != null) && (Convert.ToInt32(registration.Id) != 0) && (Convert.ToString(registration.Name) != "false"))
+                    if ((registration != null) && (registration.Id != 0) && (registration.Name != "false"))
                     {
                         /// Update all the user setting to be used in auto sent out function
-                        Settings.Default.totalAlbum = Convert.ToInt32(registration.TotalAlbum_Mob);
-                        Settings.Default.createdAlbum = Convert.ToInt32(registration.AlbumCreated_Mob);
-                        Settings.Default.remainingAlbum = Convert.ToInt32(registration.AlbumRemaining_Mob);
+                        Settings.Default.totalAlbum = registration.TotalAlbum_Mob;
+                        Settings.Default.createdAlbum = registration.AlbumCreated_Mob;
+                        Settings.Default.remainingAlbum = registration.AlbumRemaining_Mob;
 
                         Settings.Default.TotalAlbum_Web = Convert.ToString(registration.TotalAlbum_Web);
                         Settings.Default.AlbumCreated_Web = Convert.ToString(registration.AlbumCreated_Web);
